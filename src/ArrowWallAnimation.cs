@@ -9,6 +9,7 @@ using UnityEngine;
 public class ArrowWallAnimation : MonoBehaviour
 {
     private Material mat;
+    private IEnumerator animation;
     public float periodSeconds = 0.5f;
     public float matOffsetX = 0.2f;
 
@@ -19,12 +20,12 @@ public class ArrowWallAnimation : MonoBehaviour
         // material do not scroll.
         mat = GetComponent<Renderer>().material;
 
-        StartCoroutine(AnimateMaterial());
+        StartCoroutine(animation = AnimateMaterial());
     }
 
     void OnDisable()
     {
-        StopCoroutine(AnimateMaterial());
+        StopCoroutine(animation);
     }
 
     IEnumerator AnimateMaterial()

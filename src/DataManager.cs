@@ -125,8 +125,7 @@ public class DataManager : CustomUnitySingletonPersistent<DataManager>
             persistentObject.currentPack++;
             persistentObject.currentLevel = 0;
         }
-
-        if (persistentObject.currentLevel < levelsPerPack - 1)
+        else if (persistentObject.currentLevel < levelsPerPack - 1)
         {
             persistentObject.currentLevel++;
         }

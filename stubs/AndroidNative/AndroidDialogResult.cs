@@ -1,0 +1,9 @@
+// Stand-in for the Android native plugin's popup results.
+public enum AndroidDialogResult
+{
+	YES,
+	NO,
+	RATED,
+	REMIND,
+	DECLINED
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.Debug: the log is standard output.
+namespace UnityEngine;
+
+public static class Debug
+{
+	public static void Log(object message) => System.Console.WriteLine(message);
+}

@@ -1,0 +1,8 @@
+// Stand-in for UnityEngine.KeyCode: the keys the scripts read.
+namespace UnityEngine;
+
+public enum KeyCode
+{
+	Escape,
+	LeftAlt
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.RaycastHit.
+namespace UnityEngine;
+
+public struct RaycastHit
+{
+	public Collider collider;
+}
