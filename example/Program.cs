@@ -42,10 +42,7 @@ public static class Program
 		switch (w[0])
 		{
 			case "wait":
-				for (int i = (int)Math.Round(float.Parse(w[1]) / Scene.Step); i > 0; i--)
-				{
-					PlayerLoop.frame(Scene.Step);
-				}
+				Scene.wait(float.Parse(w[1]));
 				break;
 			case "key":
 				Input.press(Enum.Parse<KeyCode>(w[1]));

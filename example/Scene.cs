@@ -1,3 +1,4 @@
+using System;
 using RacingGameKit;
 using RacingGameKit.Racers;
 using RacingGameKit.RGKCar.CarControllers;
@@ -104,6 +105,14 @@ public static class Scene
 			obj(root).SetActive(root != "Prefabs");
 		}
 		PlayerLoop.frame(Step);
+	}
+
+	public static void wait(float seconds)
+	{
+		for (int i = (int)Math.Round(seconds / Step); i > 0; i--)
+		{
+			PlayerLoop.frame(Step);
+		}
 	}
 
 	private static void buildUI()
