@@ -25,9 +25,9 @@ public class SS_Discoball : MonoBehaviour
 			ss.Color32 = color;
 			
 			ss.gameObject.transform.parent = transform;
-			// Dividing by the parent's lossyScale magnitude keeps the ball's scale from
+			// Dividing by the parent's lossyScale keeps the ball's scale from
 			// multiplying the radius.
-			ss.gameObject.transform.localPosition = Random.onUnitSphere.normalized * BallSize / transform.lossyScale.magnitude;
+			ss.gameObject.transform.localPosition = Random.onUnitSphere.normalized * BallSize / transform.lossyScale.x;
 		}
 	}
 }

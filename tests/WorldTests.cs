@@ -65,7 +65,7 @@ public class WorldTests : SceneTest
 		SwiftShadow[] shadows = PlayerLoop.active().Select(go => go.GetComponent<SwiftShadow>()).Where(s => s).ToArray();
 		Assert.Equal(8, shadows.Length);
 		Assert.All(shadows, s => Assert.True(s.LightSourceObject == ball && s.Color32.a == 0.8f && s.transform.parent == ball));
-		Assert.All(shadows, s => Assert.Equal(2.309f, (s.transform.position - ball.position).magnitude, 3));
+		Assert.All(shadows, s => Assert.Equal(4f, (s.transform.position - ball.position).magnitude, 3));
 	}
 
 	[Fact]
