@@ -35,9 +35,9 @@ public class ProjectileScript : MonoBehaviour {
 		// Checks 5 units ahead, so the hit registers before actual contact.
 		if (Physics.Raycast (transform.position, transform.TransformDirection (Vector3.forward), out hit, 5.0f)) 
 		{
-			GameObject tmpRock = (GameObject)Instantiate(explosion, transform.position, transform.rotation);
+			GameObject explosionInstance = (GameObject)Instantiate(explosion, transform.position, transform.rotation);
 			// Parented to the container so it is cleared when the container is rebuilt.
-			tmpRock.transform.parent = CustomUnitySingleton<ProjectileContainer>.Instance.projectileContainer.transform;
+			explosionInstance.transform.parent = CustomUnitySingleton<ProjectileContainer>.Instance.projectileContainer.transform;
 
 			if(hit.collider.gameObject.layer == 10)
 			{
